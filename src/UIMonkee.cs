@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 public class UIMonkee : MonoBehaviour
@@ -18,10 +17,10 @@ public class UIMonkee : MonoBehaviour
     {
         // Each mood list is built once here, so entries added to conversations later are never
         // picked.
-        neutral = conversations.FindAll(conv => conv.id.Equals("neutral")).ToList();
-        surprised = conversations.FindAll(conv => conv.id.Equals("surprised")).ToList();
-        disappointed = conversations.FindAll(conv => conv.id.Equals("disappointed")).ToList();
-        ok = conversations.FindAll(conv => conv.id.Equals("ok")).ToList();
+        neutral = conversations.FindAll(conv => conv.id.Equals("neutral"));
+        surprised = conversations.FindAll(conv => conv.id.Equals("surprised"));
+        disappointed = conversations.FindAll(conv => conv.id.Equals("disappointed"));
+        ok = conversations.FindAll(conv => conv.id.Equals("ok"));
         dialog = FindObjectOfType<Dialog>();
     }
 
